@@ -30,7 +30,10 @@ namespace CloudDataRecovery.ServiceStarter
                     }
 
                     // Paused/other
-                    sc.Start();
+                    if (sc.Status == ServiceControllerStatus.Paused)
+                        sc.Continue();
+                    else
+                        sc.Start();
                     sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(20));
                     return 0;
                 }

@@ -19,7 +19,14 @@ namespace System.ServiceProcess
         public ServiceControllerStatus Status =>
             Enum.Parse<ServiceControllerStatus>(File.ReadAllText(path).Trim());
 
-        public void Start() => File.WriteAllText(path, "Running\n");
+        public void Start()
+        {
+            if (Status != ServiceControllerStatus.Stopped)
+                throw new InvalidOperationException();
+            File.WriteAllText(path, "Running\n");
+        }
+
+        public void Continue() => File.WriteAllText(path, "Running\n");
 
         public void WaitForStatus(ServiceControllerStatus status, TimeSpan timeout)
         {
